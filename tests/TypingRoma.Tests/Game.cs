@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -72,6 +73,15 @@ namespace TypingRoma.Tests
         public T Field<T>(string name)
         {
             return (T)typeof(MainForm).GetField(name, Private).GetValue(Form);
+        }
+
+        /// <summary>The jump animation's timer; its Tag holds the item rate.</summary>
+        public System.Windows.Forms.Timer Jump => Field<System.Windows.Forms.Timer>("Stop_Anime");
+
+        /// <summary>The milliseconds the times list shows for a string.</summary>
+        public int TimeOf(string kana)
+        {
+            return int.Parse(Regex.Match(Find<TextBox>("txtShow").Text, kana + "=(\\d+)").Groups[1].Value);
         }
 
         public static string RomajiOf(string kana)

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Media;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -57,7 +56,7 @@ namespace TypingRoma.Tests
                     right++;
                 }
                 Assert.EndsWith("keyDown.wav", game.Field<SoundPlayer>("keydplay").SoundLocation);
-                int time = int.Parse(Regex.Match(game.Find<TextBox>("txtShow").Text, kana + "=(\\d+)").Groups[1].Value);
+                int time = game.TimeOf(kana);
                 Assert.InRange(time, 1, 200);
                 Assert.Equal(before + 500 - time, game.Field<long>("Point"));
                 Assert.Contains(game.Find<PictureBox>("pic01").Image, game.Field<Bitmap[]>("qutabm"));
@@ -88,7 +87,7 @@ namespace TypingRoma.Tests
                 Assert.Equal(words.Select(word => word[0] == first ? word.Substring(1) : "*" + word), game.ItemWords);
                 Assert.Contains(game.ItemWords, word => word.StartsWith("*"));
                 game.Press(words[0].Substring(1));
-                System.Windows.Forms.Timer jump = game.Field<System.Windows.Forms.Timer>("Stop_Anime");
+                System.Windows.Forms.Timer jump = game.Jump;
                 Assert.True(jump.Enabled);
                 int item = Array.IndexOf(Game.Words, words[0]);
                 Assert.InRange((double)jump.Tag, new[] { 1.05, 1.15, 1.25, 1.35, 1.55 }[item], new[] { 1.19, 1.29, 1.39, 1.54, 1.79 }[item]);
@@ -102,7 +101,7 @@ namespace TypingRoma.Tests
             {
                 game.ReachItems();
                 DateTime shown = DateTime.Now;
-                System.Windows.Forms.Timer jump = game.Field<System.Windows.Forms.Timer>("Stop_Anime");
+                System.Windows.Forms.Timer jump = game.Jump;
                 game.WaitFor(() => jump.Enabled, 20);
                 Assert.InRange((DateTime.Now - shown).TotalSeconds, 6.5, 20);
                 Assert.Equal("0", game.Find<Label>("lblTimeLimit").Text);
@@ -119,7 +118,7 @@ namespace TypingRoma.Tests
                 game.EnterName("Taro");
                 game.ReachItems();
                 game.Press(game.ItemWords[0]);
-                double rate = (double)game.Field<System.Windows.Forms.Timer>("Stop_Anime").Tag;
+                double rate = (double)game.Jump.Tag;
                 long score = game.Field<long>("Point");
                 game.WaitFor(() => game.Form.Text.Contains("Rで再開"));
                 int distance = (int)Math.Floor(score * rate / 42);
@@ -206,7 +205,7 @@ namespace TypingRoma.Tests
             {
                 game.ReachItems();
                 game.Press('\b');
-                Assert.Equal(1.0, game.Field<System.Windows.Forms.Timer>("Stop_Anime").Tag);
+                Assert.Equal(1.0, game.Jump.Tag);
                 long score = game.Field<long>("Point");
                 game.WaitFor(() => game.Form.Text.Contains("Rで再開"));
                 Assert.Equal("あなたは" + score / 42 + "メートル飛びました！\n(アイテム無)", game.Find<Label>("lblMatle").Text);

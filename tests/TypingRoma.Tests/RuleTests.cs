@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -40,7 +39,7 @@ namespace TypingRoma.Tests
                 game.Press(romaji.Substring(1));
                 Assert.Equal(before, game.Field<long>("Point"));
                 Assert.Same(game.Field<Bitmap[]>("qutabm")[8], game.Find<PictureBox>("pic01").Image);
-                Assert.InRange(int.Parse(Regex.Match(game.Find<TextBox>("txtShow").Text, kana + "=(\\d+)").Groups[1].Value), 600, 60000);
+                Assert.InRange(game.TimeOf(kana), 600, 60000);
             }
         }
 
