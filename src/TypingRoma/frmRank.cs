@@ -77,7 +77,7 @@ namespace TypingRoma
         private void frmRank_Load(object sender, EventArgs e)
         {
             int iii = 0;
-            StreamReader rankText = new StreamReader("./TxtData/RankData.txt", Encoding.GetEncoding("shift_jis"));
+            using (StreamReader rankText = new StreamReader("./TxtData/RankData.txt", Encoding.GetEncoding("shift_jis")))
             while (rankText.Peek() > -1)
             {
 

@@ -144,6 +144,8 @@ namespace TypingRoma.Tests
                 // As GameEnd opens it for a run of 120 metres.
                 frmRank rank = new frmRank();
                 rank.Show();
+                // The window leaves the file free for the next run's record.
+                File.AppendAllText(game.RankData, "", Game.ShiftJis);
                 rank.setForm(game.Form);
                 rank.forcusLine(120);
                 DataGridViewRow[] rows = rank.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).ToArray();
