@@ -497,9 +497,10 @@ namespace TypingRoma
                 // keyDownCount was just incremented, so this never divides by zero.
                 double Mistake_percent = (double)mistake / (double)keyDownCount;
                 Mistake_percent = Math.Round(Mistake_percent * 100, 2, MidpointRounding.AwayFromZero);
-                // The item phase starts when the correct count reaches exactly 200; ItemSelectFlag
-                // then sends later keys to the item branch, so this fires once per run.
-                if (mistake == 200)
+                // The item phase starts on the right key that brings the correct count to exactly
+                // 200; ItemSelectFlag then sends later keys to the item branch, so this fires once
+                // per run.
+                if (mistake == 200 && e.KeyChar == nowTarget.ToCharArray()[0])
                 {
                     yamaAnime.Enabled = true;
                     lblTimeLimit.Visible = true;

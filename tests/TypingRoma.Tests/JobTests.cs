@@ -73,6 +73,8 @@ namespace TypingRoma.Tests
             using (Game game = new Game())
             {
                 game.TypeShown(199);
+                game.Press('#');
+                Assert.DoesNotContain("BackSpace", game.Form.Text);
                 Assert.EndsWith("sway.mp3", game.LastMusic);
                 game.TypeShown(1);
                 Assert.Contains("BackSpace", game.Form.Text);
