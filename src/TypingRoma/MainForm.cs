@@ -413,6 +413,7 @@ namespace TypingRoma
                     ItemSelectFlag = 0;
                     Stop_Anime.Enabled = true;
                     Stop_Anime.Tag = 1.0;
+                    return;
                 }
                 int SelectFlag = 0;
                 for(int i = 0; i < 3; i++)

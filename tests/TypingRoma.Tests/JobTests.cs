@@ -209,6 +209,7 @@ namespace TypingRoma.Tests
             {
                 game.ReachItems();
                 game.Press('\b');
+                Assert.Null(game.Field<SoundPlayer>("missplay"));
                 Assert.Equal(1.0, game.Jump.Tag);
                 long score = game.Field<long>("Point");
                 game.WaitFor(() => game.Form.Text.Contains("Rで再開"));
