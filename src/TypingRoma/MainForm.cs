@@ -283,6 +283,7 @@ namespace TypingRoma
                 // array.
                 odai_ht[fields[0]] = odai_ht[fields[0]]?.ToString() + "," + fields[1];
             }
+            streamReader.Close();
             string[][] odaiLists = new string[6][];
             for (int j = 1; j <= odai_ht.Count; j++)
             {
@@ -586,7 +587,7 @@ namespace TypingRoma
                         {
                             pic01.Image = qutabm[6];
                         }
-                        else if (nowstr.GetCount() <= 420)
+                        else if (nowstr.GetCount() < 420)
                         {
                             pic01.Image = qutabm[7];
                         }
@@ -1003,6 +1004,7 @@ namespace TypingRoma
                     Graphics StopG = Graphics.FromImage(Stop_Image);
                     StopG.DrawImage(bm[8], new Rectangle(new Point(0, 0), yamaAnimePic.Size));
                     StopG.DrawImage(bm[10], RectVar2);
+                    StopG.Dispose();
                     yamaAnimePic.Image = Stop_Image;
                     EndFlag = 1;
                     GameEnd(double.Parse(Stop_Anime.Tag.ToString()));
