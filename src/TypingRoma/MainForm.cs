@@ -27,13 +27,13 @@ namespace TypingRoma
         private roma_cap nowstr;
         private string nowTarget;
 
-        private string Romaji;
+        private string KanaLine;
 
-        private string Romaji2;
+        private string RomajiLine;
 
-        private string[] Romaji3;
+        private string[] KanaTexts;
 
-        private string[] Romaji4;
+        private string[] RomajiTexts;
 
         private Stopwatch totalsw;
 
@@ -167,12 +167,12 @@ namespace TypingRoma
             // The first two lines are comma-separated lists paired up by position.
             StreamReader streamReader = new StreamReader("./TxtData/data.txt", Encoding.GetEncoding("shift_jis"));
             string line = streamReader.ReadLine();
-            Romaji = line;
+            KanaLine = line;
             line = streamReader.ReadLine();
-            Romaji2 = line;
+            RomajiLine = line;
             streamReader.Close();
-            Romaji3 = Romaji.Split(separator);
-            Romaji4 = Romaji2.Split(separator);
+            KanaTexts = KanaLine.Split(separator);
+            RomajiTexts = RomajiLine.Split(separator);
             keyDownCount = 0L;
             goType = 0L;
             Point = 0L;
@@ -244,15 +244,14 @@ namespace TypingRoma
             lblTime.Text = "前回のタイム";
             lblMatle.Parent = yamaAnimePic;
             yamaAnimePic.Visible = false;
-            roma = new roma_cap[Romaji3.GetLength(0)];
+            roma = new roma_cap[KanaTexts.GetLength(0)];
             index = 0;
-            string[] romaji = Romaji3;
             string[] fields;
-            foreach (string roma_text in romaji)
+            foreach (string kana in KanaTexts)
             {
                 // Every entry starts at 1000, which the display treats as not yet measured ("No").
-                // Romaji4 needs at least as many fields as Romaji3.
-                roma[index] = new roma_cap(roma_text, Romaji4[index], 1000);
+                // RomajiTexts needs at least as many fields as KanaTexts.
+                roma[index] = new roma_cap(kana, RomajiTexts[index], 1000);
                 index++;
             }
             txtShow.Text = "各文字別の打ち込み時間（ミリ秒）:" + "\r\n";
@@ -495,14 +494,14 @@ namespace TypingRoma
                 // goType grows only on a miss, so this difference is the number of correct keys,
                 // and the percentage is the share of correct keys. It is taken before the key is
                 // judged, so the current key counts as correct here.
-                long mistake = keyDownCount - goType;
+                long correct = keyDownCount - goType;
                 // keyDownCount was just incremented, so this never divides by zero.
-                double Mistake_percent = (double)mistake / (double)keyDownCount;
-                Mistake_percent = Math.Round(Mistake_percent * 100, 2, MidpointRounding.AwayFromZero);
+                double Correct_percent = (double)correct / (double)keyDownCount;
+                Correct_percent = Math.Round(Correct_percent * 100, 2, MidpointRounding.AwayFromZero);
                 // The item phase starts on the right key that brings the correct count to exactly
                 // 200; ItemSelectFlag then sends later keys to the item branch, so this fires once
                 // per run.
-                if (mistake == 200 && e.KeyChar == nowTarget.ToCharArray()[0])
+                if (correct == 200 && e.KeyChar == nowTarget.ToCharArray()[0])
                 {
                     yamaAnime.Enabled = true;
                     lblTimeLimit.Visible = true;
@@ -544,17 +543,16 @@ namespace TypingRoma
                             Point += 500 - nowstr.GetCount();
                         }
                         int count = 0;
-                        string[] romaji = Romaji3;
                         // Every entry is rebuilt with its stored time carried over, and the one
-                        // whose text matches the current string takes the new time. Romaji3,
-                        // Romaji4 and roma must stay index-aligned for this.
-                        foreach (string text in romaji)
+                        // whose text matches the current string takes the new time. KanaTexts,
+                        // RomajiTexts and roma must stay index-aligned for this.
+                        foreach (string text in KanaTexts)
                         {
                             if (roma[count].getText() == nowstr.getText())
                             {
-                                roma[count] = new roma_cap(text, Romaji4[count], nowstr.GetCount());
+                                roma[count] = new roma_cap(text, RomajiTexts[count], nowstr.GetCount());
                             }
-                            else roma[count] = new roma_cap(text, Romaji4[count], roma[count].GetCount());
+                            else roma[count] = new roma_cap(text, RomajiTexts[count], roma[count].GetCount());
                             count++;
                         }
                         // The picture tier follows the time just taken, from the first frame under
@@ -643,17 +641,17 @@ namespace TypingRoma
                     missplay.Play();
 
                     goType++;
-                    mistake = keyDownCount - goType;
-                    Mistake_percent = (double)mistake / (double)keyDownCount;
-                    Mistake_percent = Math.Round(Mistake_percent * 100, 2, MidpointRounding.AwayFromZero);
+                    correct = keyDownCount - goType;
+                    Correct_percent = (double)correct / (double)keyDownCount;
+                    Correct_percent = Math.Round(Correct_percent * 100, 2, MidpointRounding.AwayFromZero);
                 }
                 // The Days part of the elapsed time is not included. KTime is seconds per correct
                 // key, 0 until the first one.
                 int TotalTime = totalsw.Elapsed.Hours * 1000 * 60 * 60 + totalsw.Elapsed.Minutes * 1000 * 60 + totalsw.Elapsed.Seconds * 1000 + totalsw.Elapsed.Milliseconds;
                 double KTime;
-                if (mistake > 0) { KTime = Math.Round(((double)TotalTime / (double)mistake) / 1000, 2, MidpointRounding.AwayFromZero); }
+                if (correct > 0) { KTime = Math.Round(((double)TotalTime / (double)correct) / 1000, 2, MidpointRounding.AwayFromZero); }
                 else { KTime = 0; }
-                lblKeyDownCn.Text = "〇" + mistake.ToString() + " ×" + goType.ToString() + " 総" + keyDownCount.ToString() + " 率" + Mistake_percent.ToString() + "%" + " " + KTime.ToString() + "Sec/Type";
+                lblKeyDownCn.Text = "〇" + correct.ToString() + " ×" + goType.ToString() + " 総" + keyDownCount.ToString() + " 率" + Correct_percent.ToString() + "%" + " " + KTime.ToString() + "Sec/Type";
             }
         }
         private void StopSound()
@@ -708,16 +706,16 @@ namespace TypingRoma
 
             lblMatle.Visible = true;
             lblMatle.BringToFront();
-            long mistake = keyDownCount - goType;
-            double Mistake_percent = (double)mistake / (double)keyDownCount;
-            Mistake_percent = Math.Round(Mistake_percent * 100, 2, MidpointRounding.AwayFromZero);
+            long correct = keyDownCount - goType;
+            double Correct_percent = (double)correct / (double)keyDownCount;
+            Correct_percent = Math.Round(Correct_percent * 100, 2, MidpointRounding.AwayFromZero);
             if (PointUpRateArg == 1)
             {
-                win_slose.Write(txtName.Text + "★," + point_mTemrs.ToString() + "," + Mistake_percent.ToString() + "," + DateTime.Now.ToString() + "\r\n");
+                win_slose.Write(txtName.Text + "★," + point_mTemrs.ToString() + "," + Correct_percent.ToString() + "," + DateTime.Now.ToString() + "\r\n");
             }
             else
             {
-                win_slose.Write(txtName.Text + "," + point_mTemrs.ToString() + "," + Mistake_percent.ToString() + "," + DateTime.Now.ToString() + "\r\n");
+                win_slose.Write(txtName.Text + "," + point_mTemrs.ToString() + "," + Correct_percent.ToString() + "," + DateTime.Now.ToString() + "\r\n");
             }
             win_slose.Close();
             frmRank rank = new frmRank();

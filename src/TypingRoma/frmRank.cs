@@ -37,8 +37,8 @@ namespace TypingRoma
             DataGridViewColumn DateColumn = gridRank.Columns[3];
             DateColumn.Width = 250;
 
-            DataGridViewColumn RitsuColumn = gridRank.Columns[1];
-            RitsuColumn.Width = 150;
+            DataGridViewColumn PointColumn = gridRank.Columns[1];
+            PointColumn.Width = 150;
 
             // Lets the form receive the Q and C presses while the grid has focus.
             this.KeyPreview = true;
