@@ -37,8 +37,8 @@ namespace TypingRoma
 
         private Stopwatch totalsw;
 
-        private Rectangle RectVar;
-        private Rectangle RectVar2;
+        private Rectangle BackgroundRect;
+        private Rectangle StopInoRect;
         
         private Label lblSubject;
         private Label lblTuduri;
@@ -69,7 +69,7 @@ namespace TypingRoma
         private long Point = 0L;
         private int EndFlag = 0;
         private int ItemSelectFlag = 0;
-        private int Anime01 = 1;
+        private int InoDirection = 1;
         private int InoDefaultSize = 75;
         private SoundPlayer or_missplay = null;
         private SoundPlayer or_keydplay = null;
@@ -196,13 +196,13 @@ namespace TypingRoma
             StopInoSize.Width = 50;
             StopInoPosition = new Point(400, 50);
             StopInoFlameCount = 0;
-            RectVar = new Rectangle(new Point(0, 0), yamaAnimePic.Size);
-            RectVar2 = new Rectangle(new Point(0, 0), yamaAnimePic.Size);
-            // RectVar2 is the falling sprite's box, reset to 50×50 at (400, 50) for each run.
-            RectVar2.Width = 50;
-            RectVar2.Height = 50;
-            RectVar2.X = 400;
-            RectVar2.Y = 50;
+            BackgroundRect = new Rectangle(new Point(0, 0), yamaAnimePic.Size);
+            StopInoRect = new Rectangle(new Point(0, 0), yamaAnimePic.Size);
+            // StopInoRect is the falling sprite's box, reset to 50×50 at (400, 50) for each run.
+            StopInoRect.Width = 50;
+            StopInoRect.Height = 50;
+            StopInoRect.X = 400;
+            StopInoRect.Y = 50;
             Random rn = new Random();
             for (index = 0; index < 5; index++)
             {
@@ -255,13 +255,13 @@ namespace TypingRoma
                 index++;
             }
             txtShow.Text = "各文字別の打ち込み時間（ミリ秒）:" + "\r\n";
-            string ohmi_text = "";
+            string string_time = "";
             roma_cap[] romaList = roma;
             foreach (roma_cap r in romaList)
             {
-                ohmi_text = ((r.GetCount() != 1000) ? r.GetCount().ToString() : "No");
+                string_time = ((r.GetCount() != 1000) ? r.GetCount().ToString() : "No");
                 TextBox textBox = txtShow;
-                textBox.Text = textBox.Text + r.getText() + "=" + ohmi_text;
+                textBox.Text = textBox.Text + r.getText() + "=" + string_time;
             }
             nowstr = random_pick();
             nowstr.timerStart();
@@ -301,7 +301,7 @@ namespace TypingRoma
                     odaiLists[j][remaining - 1] = temp;
                 }
             }
-            Bitmap[] imgITem = new Bitmap[3];
+            Bitmap[] imgItem = new Bitmap[3];
             TargOdai = new string[3];
             // Rolls until three distinct items are held; the Hashtable ignores repeats and each
             // pass adds at most one key, so the loop ends with exactly three. Per roll: items 0, 1
@@ -324,14 +324,14 @@ namespace TypingRoma
             // item lands in which screen slot. itemKey + 1 is the group number in ItemOdai.txt.
             foreach (int itemKey in itemHashTable.Keys)
             {
-                imgITem[index] = (Bitmap)itemHashTable[itemKey];
+                imgItem[index] = (Bitmap)itemHashTable[itemKey];
                 TargOdai[index] = odaiLists[itemKey + 1][0];
                 PointUpKey[index] = itemKey;
                 index++;
             }
-            item1.Image = imgITem[0];
-            item2.Image = imgITem[1];
-            item3.Image = imgITem[2];
+            item1.Image = imgItem[0];
+            item2.Image = imgItem[1];
+            item3.Image = imgItem[2];
             lblItem01.Text = TargOdai[0];
             lblItem02.Text = TargOdai[1];
             lblItem03.Text = TargOdai[2];
@@ -463,8 +463,8 @@ namespace TypingRoma
 
                             if (TargOdai[ii].Substring(0, 1) != "*")
                             {
-                                int select_reuslt = SelectFlag &(int)Math.Pow(2, ii);
-                                if (select_reuslt == 0)
+                                int select_result = SelectFlag &(int)Math.Pow(2, ii);
+                                if (select_result == 0)
                                 {
                                     TargOdai[ii] = "*" + TargOdai[ii];
                                 }
@@ -506,12 +506,12 @@ namespace TypingRoma
                     yamaAnime.Enabled = true;
                     lblTimeLimit.Visible = true;
                     // Integer division by 21 then 2; Math.Floor changes nothing. A higher score
-                    // gives a shorter frame interval: pointt 200 gives 70 - 10 = 60 ms, pointt 900
-                    // gives 25 ms, and from pointt 920 the check falls below 5 and the interval is
-                    // 5 ms.
-                    int pointt = (int)Math.Floor((double)(Point / 21L / 2L));
-                    if (50 - (pointt / 2) / 10 < 5) { yamaAnime.Interval = 5; }
-                    else { yamaAnime.Interval = 70 - (pointt / 2) / 10; }
+                    // gives a shorter frame interval: point_mT 200 gives 70 - 10 = 60 ms, point_mT
+                    // 900 gives 25 ms, and from point_mT 920 the check falls below 5 and the
+                    // interval is 5 ms.
+                    int point_mT = (int)Math.Floor((double)(Point / 21L / 2L));
+                    if (50 - (point_mT / 2) / 10 < 5) { yamaAnime.Interval = 5; }
+                    else { yamaAnime.Interval = 70 - (point_mT / 2) / 10; }
                     ItemSelectFlag = 1;
                     musicLoop.Enabled = false;
                     Sound.Stop((Primitive)(Environment.CurrentDirectory + ".\\Sound\\sway.mp3"));
@@ -610,10 +610,10 @@ namespace TypingRoma
                         // edge stays put.
                         int point_mT = (int)Math.Floor((double)(Point / 21L / 2L));
                         int inoUpsize = (int)Math.Floor((double)point_mT / 10 * 1.5);
-                        int reducedSizi = InoDefaultSize + inoUpsize - pic02.Width;
+                        int reducedSize = InoDefaultSize + inoUpsize - pic02.Width;
                         pic02.Width = InoDefaultSize + inoUpsize;
                         pic02.Height = InoDefaultSize + inoUpsize;
-                        pic02.Top = pic02.Top - reducedSizi;
+                        pic02.Top = pic02.Top - reducedSize;
                         foreach (roma_cap r in roma)
                         {
                             string string_time2 = r.GetCount() == 1000 ? ("No") : r.GetCount().ToString();
@@ -681,12 +681,12 @@ namespace TypingRoma
             musicLoop2.Enabled = true;
             // Appends one Shift_JIS line per game: name, distance, correct-key percentage,
             // timestamp.
-            StreamWriter win_slose = new StreamWriter("./TxtData/RankData.txt", append: true, Encoding.GetEncoding("shift_jis"));
+            StreamWriter rankText = new StreamWriter("./TxtData/RankData.txt", append: true, Encoding.GetEncoding("shift_jis"));
             itemLimit.Enabled = false;
             yamaAnime.Enabled = false;
             // Distance is floor(Point × rate / 42): Point 8400 with rate 1.3 gives 260 m, and
             // without an item (rate 1.0) 200 m.
-            int point_mTemrs = (int)Math.Floor((double)(Point * PointUpRateArg / 21 / 2));
+            int point_mT = (int)Math.Floor((double)(Point * PointUpRateArg / 21 / 2));
             lblItem01.Visible = false;
             lblItem02.Visible = false;
             lblItem03.Visible = false;
@@ -697,11 +697,11 @@ namespace TypingRoma
             // a ★ after the name in the ranking file.
             if (PointUpRateArg == 1)
             {
-                lblMatle.Text = "あなたは" + point_mTemrs.ToString() + "メートル飛びました！\n(アイテム無)";
+                lblMatle.Text = "あなたは" + point_mT.ToString() + "メートル飛びました！\n(アイテム無)";
             }
             else
             {
-                lblMatle.Text = "あなたは" + point_mTemrs.ToString() + "メートル飛びました！";
+                lblMatle.Text = "あなたは" + point_mT.ToString() + "メートル飛びました！";
             }
 
             lblMatle.Visible = true;
@@ -711,20 +711,20 @@ namespace TypingRoma
             Correct_percent = Math.Round(Correct_percent * 100, 2, MidpointRounding.AwayFromZero);
             if (PointUpRateArg == 1)
             {
-                win_slose.Write(txtName.Text + "★," + point_mTemrs.ToString() + "," + Correct_percent.ToString() + "," + DateTime.Now.ToString() + "\r\n");
+                rankText.Write(txtName.Text + "★," + point_mT.ToString() + "," + Correct_percent.ToString() + "," + DateTime.Now.ToString() + "\r\n");
             }
             else
             {
-                win_slose.Write(txtName.Text + "," + point_mTemrs.ToString() + "," + Correct_percent.ToString() + "," + DateTime.Now.ToString() + "\r\n");
+                rankText.Write(txtName.Text + "," + point_mT.ToString() + "," + Correct_percent.ToString() + "," + DateTime.Now.ToString() + "\r\n");
             }
-            win_slose.Close();
+            rankText.Close();
             frmRank rank = new frmRank();
             // Blocks the UI thread for 2.4 s before the ranking form opens, leaving the final
             // frame on screen.
             Thread.Sleep(2400);
             rank.Show();
             rank.setForm(this);
-            rank.forcusLine(point_mTemrs);
+            rank.focusLine(point_mT);
 
             Text = "ローマ字　連続式タイプ　イノタイプ　（Rで再開します)";
             EndFlag = 1;
@@ -806,12 +806,12 @@ namespace TypingRoma
                 pic02.Image = bm[6];
             }
 
-            int num = 3;
+            int step = 3;
             // pic02 turns near pic01's right edge and at the form's right edge, flipping the four
             // images each time; the right turn also steps back 2 px before the move.
             if (!(pic02.Left > pic01.Width + 10))
             {
-                Anime01 = 1;
+                InoDirection = 1;
 
                 bm[3].RotateFlip(RotateFlipType.RotateNoneFlipX);
                 bm[4].RotateFlip(RotateFlipType.RotateNoneFlipX);
@@ -821,13 +821,13 @@ namespace TypingRoma
             else if (pic02.Left + pic02.Width > Width)
             {
                 pic02.Left -= 2;
-                Anime01 = -1;
+                InoDirection = -1;
                 bm[3].RotateFlip(RotateFlipType.RotateNoneFlipX);
                 bm[4].RotateFlip(RotateFlipType.RotateNoneFlipX);
                 bm[5].RotateFlip(RotateFlipType.RotateNoneFlipX);
                 bm[6].RotateFlip(RotateFlipType.RotateNoneFlipX);
             }
-            pic02.Left += num * Anime01;
+            pic02.Left += step * InoDirection;
         }
 
         private void pictureBox1_Click(object sender, EventArgs e)
@@ -993,15 +993,15 @@ namespace TypingRoma
                 {
                     position_inc = 1.0017;
                     Stop_Anime.Enabled = false;
-                    point_c = RectVar2.Width / 2;
-                    RectVar2.Height += (int)Math.Round(1 * size_inc);
-                    RectVar2.Width += (int)Math.Round(1 * size_inc);
-                    RectVar2.X -= (int)Math.Round((RectVar2.Width / 2) - point_c);
-                    RectVar2.Y = (int)Math.Round(RectVar2.Y * position_inc);
+                    point_c = StopInoRect.Width / 2;
+                    StopInoRect.Height += (int)Math.Round(1 * size_inc);
+                    StopInoRect.Width += (int)Math.Round(1 * size_inc);
+                    StopInoRect.X -= (int)Math.Round((StopInoRect.Width / 2) - point_c);
+                    StopInoRect.Y = (int)Math.Round(StopInoRect.Y * position_inc);
                     Bitmap Stop_Image = new Bitmap(yamaAnimePic.Width, yamaAnimePic.Height);
                     Graphics StopG = Graphics.FromImage(Stop_Image);
                     StopG.DrawImage(bm[8], new Rectangle(new Point(0, 0), yamaAnimePic.Size));
-                    StopG.DrawImage(bm[10], RectVar2);
+                    StopG.DrawImage(bm[10], StopInoRect);
                     StopG.Dispose();
                     yamaAnimePic.Image = Stop_Image;
                     EndFlag = 1;
@@ -1011,21 +1011,21 @@ namespace TypingRoma
                 // point_c halves with integer division, so X moves left only when the width
                 // becomes even: 50 to 51 leaves X, 51 to 52 moves it by 1, keeping the sprite
                 // roughly centred.
-                point_c = RectVar2.Width / 2;
-                RectVar2.Height += (int)Math.Round(1 * size_inc);
-                RectVar2.Width += (int)Math.Round(1 * size_inc);
-                RectVar2.X -= (int)Math.Round((RectVar2.Width / 2) - point_c);
-                RectVar2.Y = (int)Math.Round(RectVar2.Y * position_inc);
+                point_c = StopInoRect.Width / 2;
+                StopInoRect.Height += (int)Math.Round(1 * size_inc);
+                StopInoRect.Width += (int)Math.Round(1 * size_inc);
+                StopInoRect.X -= (int)Math.Round((StopInoRect.Width / 2) - point_c);
+                StopInoRect.Y = (int)Math.Round(StopInoRect.Y * position_inc);
 
-                g.DrawImage(bm[8], RectVar);
+                g.DrawImage(bm[8], BackgroundRect);
                 // The sprite picture switches at frame 227.
                 if (StopInoFlameCount < 227)
                 {
-                    g.DrawImage(bm[9], RectVar2);
+                    g.DrawImage(bm[9], StopInoRect);
                 }
                 else
                 {
-                    g.DrawImage(bm[10], RectVar2);
+                    g.DrawImage(bm[10], StopInoRect);
                 }
             }
         }

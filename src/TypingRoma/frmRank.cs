@@ -47,16 +47,16 @@ namespace TypingRoma
         private void gridRank_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
         }
-        public void forcusLine(int data)
+        public void focusLine(int data)
         {
             // Stops one short to skip the grid's new-row placeholder, whose cells are empty. Every
             // row whose distance equals data is selected, so ties highlight several rows.
             for (int i = 0; i < gridRank.Rows.Count-1; i++)
             {
-                int aaa;
+                int distance;
                 // Strips the suffix added on load; "0095メートル" parses to 95.
-                aaa = int.Parse(gridRank.Rows[i].Cells[1].Value.ToString().Replace("メートル", ""));
-                if (aaa == data)
+                distance = int.Parse(gridRank.Rows[i].Cells[1].Value.ToString().Replace("メートル", ""));
+                if (distance == data)
                 {
                     gridRank.Rows[i].Cells[0].Selected = true;
                     gridRank.Rows[i].Cells[1].Selected = true;
@@ -76,34 +76,33 @@ namespace TypingRoma
 
         private void frmRank_Load(object sender, EventArgs e)
         {
-            int iii = 0;
+            int row = 0;
             using (StreamReader rankText = new StreamReader("./TxtData/RankData.txt", Encoding.GetEncoding("shift_jis")))
             while (rankText.Peek() > -1)
             {
 
                 string line = rankText.ReadLine();    //一行ずつ読み込み
                 string[] csvdata = line.Split(',');   //コンマ区切りで分割数を格納
-                int aa;
+                int distance;
                 // A non-numeric distance stays 0; a line with fewer than four comma fields throws.
-                int.TryParse(csvdata[1], out aa);
-                // The new row goes in ahead of the placeholder, so index iii is the row just
-                // added.
+                int.TryParse(csvdata[1], out distance);
+                // The new row goes in ahead of the placeholder, so index row is the one just added.
                 gridRank.Rows.Add();
-                gridRank.Rows[iii].Cells[0].Value = csvdata[0];
+                gridRank.Rows[row].Cells[0].Value = csvdata[0];
                 // Zero padding to four digits makes the text sort on column 1 follow numeric
                 // order: descending, "0120メートル" comes before "0095メートル".
-                gridRank.Rows[iii].Cells[1].Value = string.Format("{0:D4}", aa) + "メートル";
-                gridRank.Rows[iii].Cells[2].Value = csvdata[2];
-                gridRank.Rows[iii].Cells[3].Value = csvdata[3];
+                gridRank.Rows[row].Cells[1].Value = string.Format("{0:D4}", distance) + "メートル";
+                gridRank.Rows[row].Cells[2].Value = csvdata[2];
+                gridRank.Rows[row].Cells[3].Value = csvdata[3];
 
                 Cell[0] = csvdata[0];
-                Cell[1] = string.Format("{0:D4}", aa) + "メートル";
+                Cell[1] = string.Format("{0:D4}", distance) + "メートル";
                 Cell[2] = csvdata[2];
                 Cell[3] = csvdata[3];
 
 
 
-                iii++;
+                row++;
             }
             gridRank.Sort(gridRank.Columns[1], ListSortDirection.Descending);
         }

@@ -149,7 +149,7 @@ namespace TypingRoma.Tests
                 // The window leaves the file free for the next run's record.
                 File.AppendAllText(game.RankData, "", Game.ShiftJis);
                 rank.setForm(game.Form);
-                rank.forcusLine(120);
+                rank.focusLine(120);
                 DataGridViewRow[] rows = rank.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).ToArray();
                 Assert.Equal(new object[] { "0120メートル", "0120メートル", "0095メートル", "0000メートル" }, rows.Select(row => row.Cells[1].Value));
                 Assert.Equal("Cho", rows[3].Cells[0].Value);
