@@ -1,8 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Linq;
-using System.Windows.Forms;
-using Microsoft.SmallBasic.Library;
 
 ////キャプションクラス
 ////受け取った文字列と時間を保持する

@@ -1,14 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
 using System.Media;
-using System.Runtime;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -153,23 +150,21 @@ namespace TypingRoma
             totalsw.Start();
             // On restart the other tracks may still be playing, so they are stopped before this
             // one starts.
-            Sound.Stop((Primitive)(Environment.CurrentDirectory + ".\\Sound\\halfway_through_ones_journey.mp3"));
-            Sound.Stop((Primitive)(Environment.CurrentDirectory + ".\\Sound\\Quick_Flow.mp3"));
-            Sound.Play((Primitive)(Environment.CurrentDirectory + ".\\Sound\\sway.mp3"));
+            Sound.Stop(Environment.CurrentDirectory + ".\\Sound\\halfway_through_ones_journey.mp3");
+            Sound.Stop(Environment.CurrentDirectory + ".\\Sound\\Quick_Flow.mp3");
+            Sound.Play(Environment.CurrentDirectory + ".\\Sound\\sway.mp3");
             // musicLoop and musicLoop2 replay their track whenever the interval elapses: 109 s
             // here, 156 s in GameEnd.
             musicLoop.Interval = 109000;
-            musicLoop.Enabled = true; ;
+            musicLoop.Enabled = true;
             musicLoop2.Enabled = false;
             char separator = ',';
             int index = 0;
             Hashtable itemHashTable = new Hashtable();
             // The first two lines are comma-separated lists paired up by position.
             StreamReader streamReader = new StreamReader("./TxtData/data.txt", Encoding.GetEncoding("shift_jis"));
-            string line = streamReader.ReadLine();
-            KanaLine = line;
-            line = streamReader.ReadLine();
-            RomajiLine = line;
+            KanaLine = streamReader.ReadLine();
+            RomajiLine = streamReader.ReadLine();
             streamReader.Close();
             KanaTexts = KanaLine.Split(separator);
             RomajiTexts = RomajiLine.Split(separator);
@@ -256,12 +251,10 @@ namespace TypingRoma
             }
             txtShow.Text = "各文字別の打ち込み時間（ミリ秒）:" + "\r\n";
             string string_time = "";
-            roma_cap[] romaList = roma;
-            foreach (roma_cap r in romaList)
+            foreach (roma_cap r in roma)
             {
                 string_time = ((r.GetCount() != 1000) ? r.GetCount().ToString() : "No");
-                TextBox textBox = txtShow;
-                textBox.Text = textBox.Text + r.getText() + "=" + string_time;
+                txtShow.Text += r.getText() + "=" + string_time;
             }
             nowstr = random_pick();
             nowstr.timerStart();
@@ -274,7 +267,7 @@ namespace TypingRoma
             streamReader = new StreamReader("./TxtData/ItemOdai.txt", Encoding.GetEncoding("shift_jis"));
             while (!streamReader.EndOfStream)
             {
-                line = streamReader.ReadLine();
+                string line = streamReader.ReadLine();
                 fields = line.Split(separator);
                 // Each line is "group,word". Joining onto a null entry leaves a leading empty
                 // field, which Remove("") drops below. Groups must be numbered "1" upward without
@@ -340,8 +333,7 @@ namespace TypingRoma
         public roma_cap random_pick()
         {
             long count_num = 0L;
-            roma_cap[] romaList = roma;
-            foreach (roma_cap entry in romaList)
+            foreach (roma_cap entry in roma)
             {
                 count_num += entry.GetCount();
             }
@@ -354,8 +346,7 @@ namespace TypingRoma
             // so the outer loop runs one pass.
             for (int i = 0; i < count_num; i++)
             {
-                roma_cap[] innerList = roma;
-                foreach (roma_cap entry in innerList)
+                foreach (roma_cap entry in roma)
                 {
                     for (long j = 0L; j < entry.GetCount(); j++)
                     {
@@ -365,8 +356,7 @@ namespace TypingRoma
                 }
             }
             Random random = new Random();
-            int poolLength = pool.Length;
-            nowStringNmb = random.Next(poolLength);
+            nowStringNmb = random.Next(pool.Length);
             return pool[nowStringNmb];
         }
 
@@ -380,8 +370,6 @@ namespace TypingRoma
 
         private void MainForm_Load(object sender, EventArgs e)
         {
-            int width = base.ClientSize.Width;
-            int height = base.ClientSize.Height;
         }
 
         private void MainForm_KeyPress(object sender, KeyPressEventArgs e)
@@ -496,7 +484,7 @@ namespace TypingRoma
                 // judged, so the current key counts as correct here.
                 long correct = keyDownCount - goType;
                 // keyDownCount was just incremented, so this never divides by zero.
-                double Correct_percent = (double)correct / (double)keyDownCount;
+                double Correct_percent = (double)correct / keyDownCount;
                 Correct_percent = Math.Round(Correct_percent * 100, 2, MidpointRounding.AwayFromZero);
                 // The item phase starts on the right key that brings the correct count to exactly
                 // 200; ItemSelectFlag then sends later keys to the item branch, so this fires once
@@ -514,8 +502,8 @@ namespace TypingRoma
                     else { yamaAnime.Interval = 70 - (point_mT / 2) / 10; }
                     ItemSelectFlag = 1;
                     musicLoop.Enabled = false;
-                    Sound.Stop((Primitive)(Environment.CurrentDirectory + ".\\Sound\\sway.mp3"));
-                    Sound.Play((Primitive)(Environment.CurrentDirectory + ".\\Sound\\Quick_Flow.mp3"));
+                    Sound.Stop(Environment.CurrentDirectory + ".\\Sound\\sway.mp3");
+                    Sound.Play(Environment.CurrentDirectory + ".\\Sound\\Quick_Flow.mp3");
                     Text = "ローマ字　連続式タイプ　イノタイプ　(BackSpaceでアイテム選択をスキップできます)";
                 }
                 if (nowstr.newFlag == 1)
@@ -617,8 +605,7 @@ namespace TypingRoma
                         foreach (roma_cap r in roma)
                         {
                             string string_time2 = r.GetCount() == 1000 ? ("No") : r.GetCount().ToString();
-                            TextBox textBox = txtShow;
-                            textBox.Text = textBox.Text + r.getText() + "=" + string_time2;
+                            txtShow.Text += r.getText() + "=" + string_time2;
                         }
 
                     }
@@ -642,14 +629,14 @@ namespace TypingRoma
 
                     goType++;
                     correct = keyDownCount - goType;
-                    Correct_percent = (double)correct / (double)keyDownCount;
+                    Correct_percent = (double)correct / keyDownCount;
                     Correct_percent = Math.Round(Correct_percent * 100, 2, MidpointRounding.AwayFromZero);
                 }
                 // The Days part of the elapsed time is not included. KTime is seconds per correct
                 // key, 0 until the first one.
                 int TotalTime = totalsw.Elapsed.Hours * 1000 * 60 * 60 + totalsw.Elapsed.Minutes * 1000 * 60 + totalsw.Elapsed.Seconds * 1000 + totalsw.Elapsed.Milliseconds;
                 double KTime;
-                if (correct > 0) { KTime = Math.Round(((double)TotalTime / (double)correct) / 1000, 2, MidpointRounding.AwayFromZero); }
+                if (correct > 0) { KTime = Math.Round(((double)TotalTime / correct) / 1000, 2, MidpointRounding.AwayFromZero); }
                 else { KTime = 0; }
                 lblKeyDownCn.Text = "〇" + correct.ToString() + " ×" + goType.ToString() + " 総" + keyDownCount.ToString() + " 率" + Correct_percent.ToString() + "%" + " " + KTime.ToString() + "Sec/Type";
             }
@@ -676,8 +663,8 @@ namespace TypingRoma
         private void GameEnd(double PointUpRateArg)
         {
             musicLoop2.Interval = 156000;
-            Sound.Stop((Primitive)(Environment.CurrentDirectory + ".\\Sound\\Quick_Flow.mp3"));
-            Sound.Play((Primitive)(Environment.CurrentDirectory + ".\\Sound\\halfway_through_ones_journey.mp3"));
+            Sound.Stop(Environment.CurrentDirectory + ".\\Sound\\Quick_Flow.mp3");
+            Sound.Play(Environment.CurrentDirectory + ".\\Sound\\halfway_through_ones_journey.mp3");
             musicLoop2.Enabled = true;
             // Appends one Shift_JIS line per game: name, distance, correct-key percentage,
             // timestamp.
@@ -707,7 +694,7 @@ namespace TypingRoma
             lblMatle.Visible = true;
             lblMatle.BringToFront();
             long correct = keyDownCount - goType;
-            double Correct_percent = (double)correct / (double)keyDownCount;
+            double Correct_percent = (double)correct / keyDownCount;
             Correct_percent = Math.Round(Correct_percent * 100, 2, MidpointRounding.AwayFromZero);
             if (PointUpRateArg == 1)
             {
@@ -903,14 +890,14 @@ namespace TypingRoma
 
         private void musicLoop_Tick(object sender, EventArgs e)
         {
-            Sound.Stop((Primitive)(Environment.CurrentDirectory + ".\\Sound\\sway.mp3"));
-            Sound.Play((Primitive)(Environment.CurrentDirectory + ".\\Sound\\sway.mp3"));
+            Sound.Stop(Environment.CurrentDirectory + ".\\Sound\\sway.mp3");
+            Sound.Play(Environment.CurrentDirectory + ".\\Sound\\sway.mp3");
         }
 
         private void musicLoop2_Tick(object sender, EventArgs e)
         {
-            Sound.Stop((Primitive)(Environment.CurrentDirectory + ".\\Sound\\halfway_through_ones_journey.mp3"));
-            Sound.Play((Primitive)(Environment.CurrentDirectory + ".\\Sound\\halfway_through_ones_journey.mp3"));
+            Sound.Stop(Environment.CurrentDirectory + ".\\Sound\\halfway_through_ones_journey.mp3");
+            Sound.Play(Environment.CurrentDirectory + ".\\Sound\\halfway_through_ones_journey.mp3");
         }
 
         private void Pic02_Click(object sender, EventArgs e)

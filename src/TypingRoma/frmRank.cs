@@ -1,4 +1,3 @@
-using Microsoft.SmallBasic.Library;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -53,9 +52,8 @@ namespace TypingRoma
             // row whose distance equals data is selected, so ties highlight several rows.
             for (int i = 0; i < gridRank.Rows.Count-1; i++)
             {
-                int distance;
                 // Strips the suffix added on load; "0095メートル" parses to 95.
-                distance = int.Parse(gridRank.Rows[i].Cells[1].Value.ToString().Replace("メートル", ""));
+                int distance = int.Parse(gridRank.Rows[i].Cells[1].Value.ToString().Replace("メートル", ""));
                 if (distance == data)
                 {
                     gridRank.Rows[i].Cells[0].Selected = true;
