@@ -193,11 +193,11 @@ namespace TypingRoma
             StopInoFlameCount = 0;
             BackgroundRect = new Rectangle(new Point(0, 0), yamaAnimePic.Size);
             StopInoRect = new Rectangle(new Point(0, 0), yamaAnimePic.Size);
-            // StopInoRect is the falling sprite's box, reset to 50×50 at (400, 50) for each run.
-            StopInoRect.Width = 50;
-            StopInoRect.Height = 50;
-            StopInoRect.X = 400;
-            StopInoRect.Y = 50;
+            // The falling sprite's box starts each run at StopInoPosition with StopInoSize.
+            StopInoRect.Width = StopInoSize.Width;
+            StopInoRect.Height = StopInoSize.Height;
+            StopInoRect.X = StopInoPosition.X;
+            StopInoRect.Y = StopInoPosition.Y;
             Random rn = new Random();
             for (index = 0; index < 5; index++)
             {
