@@ -192,12 +192,8 @@ namespace TypingRoma
             StopInoPosition = new Point(400, 50);
             StopInoFlameCount = 0;
             BackgroundRect = new Rectangle(new Point(0, 0), yamaAnimePic.Size);
-            StopInoRect = new Rectangle(new Point(0, 0), yamaAnimePic.Size);
             // The falling sprite's box starts each run at StopInoPosition with StopInoSize.
-            StopInoRect.Width = StopInoSize.Width;
-            StopInoRect.Height = StopInoSize.Height;
-            StopInoRect.X = StopInoPosition.X;
-            StopInoRect.Y = StopInoPosition.Y;
+            StopInoRect = new Rectangle(StopInoPosition, StopInoSize);
             Random rn = new Random();
             for (index = 0; index < 5; index++)
             {
