@@ -482,10 +482,13 @@ namespace TypingRoma
                 // keyDownCount was just incremented, so this never divides by zero.
                 double Correct_percent = (double)correct / keyDownCount;
                 Correct_percent = Math.Round(Correct_percent * 100, 2, MidpointRounding.AwayFromZero);
+                // The first character of nowTarget is the expected key; an empty nowTarget is
+                // treated as the string being finished.
+                bool rightKey = e.KeyChar == nowTarget.ToCharArray()[0];
                 // The item phase starts on the right key that brings the correct count to exactly
                 // 200; ItemSelectFlag then sends later keys to the item branch, so this fires once
                 // per run.
-                if (correct == 200 && e.KeyChar == nowTarget.ToCharArray()[0])
+                if (correct == 200 && rightKey)
                 {
                     yamaAnime.Enabled = true;
                     lblTimeLimit.Visible = true;
@@ -507,9 +510,7 @@ namespace TypingRoma
                     nowstr.newFlag = 0;
                     nowstr.timerStart();
                 }
-                // The first character of nowTarget is the expected key; an empty nowTarget is
-                // treated as the string being finished.
-                if (e.KeyChar == nowTarget.ToCharArray()[0])
+                if (rightKey)
                 {
                     nowTarget = nowstr.pick_type();
                     lblTuduri.Text = nowTarget;
